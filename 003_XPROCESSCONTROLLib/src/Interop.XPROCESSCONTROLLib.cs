@@ -82,6 +82,21 @@ namespace XPROCESSCONTROLLib
         [MethodImpl(MethodImplOptions.InternalCall), DispId(0x10)]
         void GetLiveExpCount(out int lCount);
     }
+    [ComImport, Guid("1BC97412-9258-4FEE-AD5C-647654A9249B"), CoClass(typeof(XProcessControlCtlClass))]
+    public interface XProcessControlCtl : IXProcessControlCtl
+    {
+    }
+
+    [ComImport, Guid("29DDB99A-583B-40E1-B1D5-A5E17B4A13D3"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    public interface _IXProcessControlCtlEvents
+    {
+    }
+
+    [ComEventInterface(typeof(_IXProcessControlCtlEvents), typeof(_IXProcessControlCtlEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IXProcessControlCtlEvents_Event
+    {
+    }
+
     /// <summary>
     /// The extern members have no managed body; calls go to the COM object. Their DispIds must stay
     /// equal to the interface's. The source interface list ends with two null characters, as the
