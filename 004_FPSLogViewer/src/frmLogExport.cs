@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.Management;
 using System.Security.Principal;
 using System.Security.AccessControl;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
 

@@ -1,0 +1,9 @@
+namespace FPSLogViewer
+{
+    /// <summary>
+    /// A window that registers with LogViewerMain through addObserver.
+    /// </summary>
+    public interface Observer
+    {
+    }
+}
