@@ -200,17 +200,15 @@ namespace FPSLogViewer
                 {
                     // Walks the list backwards: the extra files (system report, registry file,
                     // database copy) come after the CSV copy, so they are deleted first. The loop
-                    // stops after deleting the first entry ending in "csv", which is the copied
-                    // latest log, so the original logs earlier in the list are kept. The
-                    // comparison is case-sensitive.
+                    // stops after deleting the first entry ending in "csv" in any case, which is
+                    // the copied latest log, so the original logs earlier in the list are kept.
                     for (int i = m_arrLoadLogString.Count - 1; i > -1; i--)
                     {
                         string strPath = (string)m_arrLoadLogString[i];
                         FileDelete(strPath);
 
-                        // Right() keeps the last three characters, so "csv" matches only a
-                        // lowercase extension; an uppercase ".CSV" copy would not stop the loop.
-                        if (Right(strPath, 3) == "csv")
+                        // Right() keeps the last three characters; the logs are named ".CSV".
+                        if (string.Compare(Right(strPath, 3), "csv", true) == 0)
                             break; // csv가 아닐경우에는 다 삭제 시킨다.
                     }
                     m_arrLoadLogString.Clear();
