@@ -625,8 +625,10 @@ namespace NetIUpdater
         {
             try
             {
-                string szBase = Path.GetFullPath(m_szDownloadPath);
-                string szFull = Path.GetFullPath(m_szDownloadPath + szFileName);
+                // Both separators count, as in file access, so "..\" cannot climb out where '\' is
+                // not the platform's separator.
+                string szBase = Path.GetFullPath(m_szDownloadPath.Replace('\\', Path.DirectorySeparatorChar));
+                string szFull = Path.GetFullPath((m_szDownloadPath + szFileName).Replace('\\', Path.DirectorySeparatorChar));
                 return szFull.StartsWith(szBase, StringComparison.OrdinalIgnoreCase);
             }
             catch (Exception)
