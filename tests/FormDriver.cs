@@ -66,13 +66,31 @@ namespace Tests
                 m_timer.Start();
             }
 
+            /// <summary>Called once for each other dialog that opens, with its window title.</summary>
+            public Action<Form> OtherDialog = delegate { };
+            public readonly List<string> Dialogs = new List<string>();
+            readonly HashSet<Form> m_seen = new HashSet<Form>();
+
             public void AnswerOpenBoxes()
             {
                 var open = new List<Form>();
                 foreach (Form f in Application.OpenForms) open.Add(f);
                 foreach (Form f in open)
                 {
-                    if (!f.GetType().FullName.Contains("MessageBox") || !f.Visible) continue;
+                    if (!f.Visible || !f.Modal) continue;
+                    if (!f.GetType().FullName.Contains("MessageBox"))
+                    {
+                        // Run outside this tick: the timer does not tick again until its handler returns,
+                        // and the dialog's own answer may open a message box.
+                        if (m_seen.Add(f))
+                        {
+                            // A dialog that is shown again is answered again.
+                            f.VisibleChanged += (s, e) => { if (!f.Visible) m_seen.Remove(f); };
+                            Dialogs.Add(f.Text);
+                            f.BeginInvoke((Action)(() => OtherDialog(f)));
+                        }
+                        continue;
+                    }
                     FieldInfo text = f.GetType().GetField("msgbox_text", Any);
                     lock (Texts) Texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
                     Action close = () => { f.DialogResult = Answer; f.Close(); };

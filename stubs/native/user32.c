@@ -1,12 +1,13 @@
 /*
  * STAND-IN for the Windows user32 functions that NetIUpdater and UpdateCommon call.
- * SendMessage hands the message to Mono's own WinForms message layer
+ * SendMessage, called from a managed thread in the caller's application domain, hands the message to Mono's own WinForms message layer
  * (System.Windows.Forms.XplatUI.SendMessage), so it reaches the window's WndProc on the UI
  * thread as on Windows; the Mono symbols come from the running mono process.
  * There is no Windows window manager to hook into: the hook functions install nothing, and the
  * window functions only report success.
  */
 #include <stdint.h>
+#include <string.h>
 #include <mono/jit/jit.h>
 #include <mono/metadata/appdomain.h>
 #include <mono/metadata/assembly.h>
@@ -17,10 +18,19 @@
 
 static MonoMethod *xplatui_send_message;
 
+/* Finds the loaded System.Windows.Forms assembly by its name, wherever it was loaded from. */
+static void find_forms(void *assembly, void *image)
+{
+    const char *name = mono_assembly_name_get_name(mono_assembly_get_name((MonoAssembly *)assembly));
+    if (!*(MonoImage **)image && name && !strcmp(name, "System.Windows.Forms"))
+        *(MonoImage **)image = mono_assembly_get_image((MonoAssembly *)assembly);
+}
+
 int SendMessage(int hwnd, int msg, int wparam, int lparam)
 {
     if (!xplatui_send_message) {
-        MonoImage *image = mono_image_loaded("System.Windows.Forms");
+        MonoImage *image = NULL;
+        mono_assembly_foreach((MonoFunc)find_forms, &image);
         if (!image) return 0;
         MonoMethodDesc *desc = mono_method_desc_new(
             "System.Windows.Forms.XplatUI:SendMessage(intptr,System.Windows.Forms.Msg,intptr,intptr)", 1);
@@ -28,7 +38,6 @@ int SendMessage(int hwnd, int msg, int wparam, int lparam)
         mono_method_desc_free(desc);
         if (!xplatui_send_message) return 0;
     }
-    mono_thread_attach(mono_get_root_domain());
 
     intptr_t h = hwnd, w = wparam, l = lparam;
     int32_t m = msg;
