@@ -68,11 +68,12 @@ static int32_t QueryInterface(control *self, const guid *iid, void **out)
 
 static uint32_t AddRef(control *self) { return ++self->refs; }
 
+/* The object is never freed: the runtime may release its wrapper more often than it added
+ * references (at application domain unload), and a freed object would then be written to. */
 static uint32_t Release(control *self)
 {
-    uint32_t refs = --self->refs;
-    if (!refs) free(self);
-    return refs;
+    if (self->refs > 0) self->refs--;
+    return self->refs;
 }
 
 static int32_t GetTypeInfoCount(control *self, uint32_t *count)
@@ -141,5 +142,6 @@ int32_t CoCreateInstance(const guid *clsid, void *outer, uint32_t context, const
     c->refs = 1;
     int32_t hr = QueryInterface(c, iid, out);
     Release(c);
+    if (hr != S_OK) free(c);
     return hr;
 }
