@@ -1,8 +1,9 @@
 /*
  * STAND-IN for the Windows user32 functions that NetIUpdater and UpdateCommon call.
- * SendMessage, called from a managed thread in the caller's application domain, hands the message to Mono's own WinForms message layer
- * (System.Windows.Forms.XplatUI.SendMessage), so it reaches the window's WndProc on the UI
- * thread as on Windows; the Mono symbols come from the running mono process.
+ * SendMessage, called from a managed thread in the caller's application domain, hands the
+ * message to Mono's own WinForms message layer (System.Windows.Forms.XplatUI.SendMessage), so it
+ * reaches the window's WndProc on the UI thread as on Windows; the Mono symbols come from the
+ * running mono process.
  * There is no Windows window manager to hook into: the hook functions install nothing, and the
  * window functions only report success.
  */
