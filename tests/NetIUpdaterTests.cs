@@ -64,7 +64,6 @@ namespace Tests
             using (var boxes = new MessageBoxes { Answer = DialogResult.Yes })
             {
                 FormNetIUpdater form = Start();
-                string note = null;
                 boxes.OtherDialog = f =>
                 {
                     if (f.Text == "Update") Click(form, "ButtonYes_Click");
@@ -78,8 +77,7 @@ namespace Tests
                 Assert.Equal("v1.10", UpdaterInstall.Get("DownloadVersion"));
                 // The installer stand-in records the version it installs.
                 Assert.True(PumpUntil(() => UpdaterInstall.InstalledVersion() == "v1.10"));
-                note = UpdaterInstall.Get("LastReleaseNote");
-                Assert.EndsWith("ReleaseNote_v1.10.txt", note);
+                Assert.EndsWith("ReleaseNote_v1.10.txt", UpdaterInstall.Get("LastReleaseNote"));
             }
         }
 

@@ -20,10 +20,5 @@ namespace FPSLogViewer
             labelCopyright.Text = IniControl.LoadCopyright();
             textBoxDescription.Text = Properties.Resources.AboutBox_Description_FPS_CHM;
         }
-
-        private void okButton_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
     }
 }

@@ -100,19 +100,22 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// <summary>Fits both axes to the points of this area's enabled series.</summary>
         public void RecalculateAxesScale()
         {
-            List<DataPoint> points = EnabledPoints().ToList();
+            Fit(EnabledPoints().ToList(), AxisX, AxisY);
+            Chart?.Invalidate();
+        }
+
+        /// <summary>Fits the axes' ranges to the points (Y from zero at most); no points leave them unset.</summary>
+        internal static void Fit(List<DataPoint> points, Axis x, Axis y)
+        {
             if (points.Count == 0)
             {
-                AxisX.Minimum = AxisX.Maximum = AxisY.Minimum = AxisY.Maximum = double.NaN;
+                x.Minimum = x.Maximum = y.Minimum = y.Maximum = double.NaN;
+                return;
             }
-            else
-            {
-                AxisX.Minimum = points.Min(p => p.XValue);
-                AxisX.Maximum = points.Max(p => p.XValue);
-                AxisY.Minimum = Math.Min(0, points.Min(p => p.YValues[0]));
-                AxisY.Maximum = points.Max(p => p.YValues[0]);
-            }
-            Chart?.Invalidate();
+            x.Minimum = points.Min(p => p.XValue);
+            x.Maximum = points.Max(p => p.XValue);
+            y.Minimum = Math.Min(0, points.Min(p => p.YValues[0]));
+            y.Maximum = points.Max(p => p.YValues[0]);
         }
 
         internal IEnumerable<Series> EnabledSeries()
@@ -191,7 +194,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             if (Chart == null) return;
             foreach (ChartArea area in Chart.ChartAreas.Where(a => a.Name == ChartArea))
-                area.AxisX.Minimum = area.AxisX.Maximum = area.AxisY.Minimum = area.AxisY.Maximum = double.NaN;
+                Charting.ChartArea.Fit(new List<DataPoint>(), area.AxisX, area.AxisY);
             Chart.Invalidate();
         }
     }
@@ -292,16 +295,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         private void PaintArea(Graphics g, ChartArea area, Rectangle bounds)
         {
-            List<DataPoint> points = area.EnabledPoints().ToList();
-            double xMin = area.AxisX.Minimum, xMax = area.AxisX.Maximum;
-            double yMin = area.AxisY.Minimum, yMax = area.AxisY.Maximum;
-            if (double.IsNaN(xMin) && points.Count > 0)
+            // Until RecalculateAxesScale fits the axes, the current enabled points are fitted here.
+            Axis axisX = area.AxisX, axisY = area.AxisY;
+            if (double.IsNaN(axisX.Minimum))
             {
-                xMin = points.Min(p => p.XValue);
-                xMax = points.Max(p => p.XValue);
-                yMin = Math.Min(0, points.Min(p => p.YValues[0]));
-                yMax = points.Max(p => p.YValues[0]);
+                axisX = new Axis();
+                axisY = new Axis();
+                Charting.ChartArea.Fit(area.EnabledPoints().ToList(), axisX, axisY);
             }
+            double xMin = axisX.Minimum, xMax = axisX.Maximum;
+            double yMin = axisY.Minimum, yMax = axisY.Maximum;
             if (double.IsNaN(xMin))
             {
                 xMin = DateTime.Today.ToOADate(); xMax = xMin + 1; yMin = 0; yMax = 1;
