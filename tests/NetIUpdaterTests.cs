@@ -276,6 +276,8 @@ namespace Tests
             using (var boxes = new MessageBoxes { Answer = DialogResult.Cancel })
             {
                 FormNetIUpdater form = Start();
+                bool trayDisposed = false;
+                Get<NotifyIcon>(form, "TrayIcon").Disposed += (s, e) => trayDisposed = true;
                 Click(form, "MenuItemExit_Click");
                 Assert.Equal("Do you want to exit the Update Manager?", boxes.Texts.Single().Split('\n')[0]);
                 Assert.False(form.IsDisposed);
@@ -288,6 +290,7 @@ namespace Tests
                 Set(form, "m_bUpgrading", false);
                 Click(form, "MenuItemExit_Click");
                 Assert.True(PumpUntil(() => form.IsDisposed, 5000));
+                Assert.True(trayDisposed); // else its finalizer keeps the process alive
             }
         }
     }

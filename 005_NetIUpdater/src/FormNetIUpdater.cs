@@ -168,6 +168,7 @@ namespace NetIUpdater
                 m_spXProcessControlCtl.SetWindowHandle("Upgrade Server", 0);
                 m_spXProcessControlCtl.RequestScreenOptimization("default");
                 UnhookWindowsHookEx(m_hCBTHook);
+                TrayIcon.Dispose();
             }
         }
         private void TrayIcon_DoubleClick(object sender, EventArgs e)

@@ -27,7 +27,11 @@ static void find_forms(void *assembly, void *image)
         *(MonoImage **)image = mono_assembly_get_image((MonoAssembly *)assembly);
 }
 
-int SendMessage(int hwnd, int msg, int wparam, int lparam)
+/* Exported by the running mono but not declared in Debian's public headers. */
+void *mono_threads_enter_gc_unsafe_region(void **stackdata);
+void mono_threads_exit_gc_unsafe_region(void *cookie, void **stackdata);
+
+static int send_message(int hwnd, int msg, int wparam, int lparam)
 {
     if (!xplatui_send_message) {
         MonoImage *image = NULL;
@@ -47,6 +51,17 @@ int SendMessage(int hwnd, int msg, int wparam, int lparam)
     MonoObject *result = mono_runtime_invoke(xplatui_send_message, NULL, args, &exc);
     if (exc || !result) return 0;
     return (int)*(intptr_t *)mono_object_unbox(result);
+}
+
+/* A P/Invoke runs in Mono's GC-safe state: the embedding API is only called after entering the
+ * runtime again, or Mono aborts when its loader lock is contended. */
+int SendMessage(int hwnd, int msg, int wparam, int lparam)
+{
+    void *stackdata;
+    void *cookie = mono_threads_enter_gc_unsafe_region(&stackdata);
+    int result = send_message(hwnd, msg, wparam, lparam);
+    mono_threads_exit_gc_unsafe_region(cookie, &stackdata);
+    return result;
 }
 
 int SetWindowsHookEx(int id_hook, void *proc, void *instance, int thread_id)
