@@ -129,6 +129,11 @@ namespace Tests
             Assert.True((bool)Call(form, "AddLoadLogString", "2026/12/01 00:00:00", "2026/12/01 23:59:59", "TotalFPS, 1, 30, 2026/12/01 10:00:00, extra"));
             Assert.Equal(" 2026/12/01 10:00:00, extra", ((string[])form.m_arrLoadLogString[0])[3]);
             form.Close();
+
+            // A version key in a line's last field has no version after it; the next line gives it.
+            string log = Path.Combine(LocalServer.NewFolder(), "fps_20261201100000.CSV");
+            File.WriteAllText(log, "Header, LogVersion\nLogVersion, v1.10\n");
+            Assert.Equal("v1.10", new FileMgr().LoadVersion(log));
         }
 
         [Fact]
@@ -137,6 +142,9 @@ namespace Tests
             string recent = ViewerInstall.WriteLog(ViewerInstall.LogDir, DateTime.Today.AddDays(-89).AddHours(9), "TotalFPS, 1, 30, x");
             string latest = ViewerInstall.WriteLog(ViewerInstall.LogDir, DateTime.Today.AddHours(8), "TotalFPS, 1, 30, x");
             string old = ViewerInstall.WriteLog(ViewerInstall.LogDir, DateTime.Today.AddDays(-90).AddHours(9), "TotalFPS, 1, 30, x");
+            // A CSV whose name holds no date is no log: it is left out and left alone.
+            string notes = Path.Combine(ViewerInstall.LogDir, "notes.csv");
+            File.WriteAllText(notes, "x");
             string target = LocalServer.NewFolder();
             using (var boxes = new MessageBoxes())
             {
@@ -145,16 +153,18 @@ namespace Tests
                 export.Show();
                 Application.DoEvents();
                 Get<TextBox>(export, "txtPath").Text = target;
+                // A second click while the first export is starting is ignored.
+                Click(export, "btnExport_Click");
                 Click(export, "btnExport_Click");
                 Assert.True(PumpUntil(() => Get<System.Threading.Thread>(export, "thExportProcess")?.IsAlive == false));
-                Assert.Contains("The logs have been exported.", boxes.Texts);
+                Assert.Single(boxes.Texts, "The logs have been exported.");
                 string zip = Directory.GetFiles(target, "Export_*.zip").Single();
                 using (var file = new ZipFile(zip))
                 {
                     var names = file.Cast<ZipEntry>().Select(e => e.Name).OrderBy(n => n).ToArray();
                     Assert.Equal(new[] { Path.GetFileName(recent), Path.GetFileName(latest), "SV30_DB_070714.mdb" }.OrderBy(n => n), names);
                 }
-                Assert.True(File.Exists(recent) && File.Exists(latest) && File.Exists(old));
+                Assert.True(File.Exists(recent) && File.Exists(latest) && File.Exists(old) && File.Exists(notes));
                 // The temporary copies next to the log folder are gone.
                 Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(ViewerInstall.LogDir)));
 

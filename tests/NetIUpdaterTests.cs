@@ -111,10 +111,14 @@ namespace Tests
                 File.Copy(Path.Combine(install.ServerDir, UpdaterInstall.Model, "NetISetup_v1.10.exe"), Path.Combine(install.DownloadDir, "NetISetup_v1.10.exe"));
                 UpdaterInstall.Set("DownloadVersion", "v1.10");
                 UpdaterInstall.Set("DownloadFile", "NetISetup_v1.10.exe");
+                // The last release note is recorded with the download folder in front.
+                string note = ViewerInstall.Windows(install.DownloadDir) + @"\ReleaseNote_v1.05.txt";
+                UpdaterInstall.Set("LastReleaseNote", note);
                 FormNetIUpdater form = Start();
                 Click(form, "ButtonUpdate_Click");
                 Assert.True(PumpUntil(() => form.IsDisposed), string.Join("|", boxes.Texts) + " / " + string.Join("|", History(form)));
                 Assert.True(PumpUntil(() => UpdaterInstall.InstalledVersion() == "v1.10"));
+                Assert.Equal(note, UpdaterInstall.Get("LastReleaseNote"));
             }
         }
 
@@ -148,6 +152,12 @@ namespace Tests
                 Assert.Equal("v1.05", UpdaterInstall.Get("DownloadVersion"));
                 Assert.StartsWith("The viewer programs must be stopped", boxes.Texts.Last());
                 Assert.Equal("v1.00", UpdaterInstall.Get("LastVersion"));
+
+                // Versions compare by number: v1.16 is newer than v1.9.
+                Get<Label>(form, "labelVersion").Text = "v1.9";
+                File.WriteAllText(info, "v1.16,20261205,093000,Y,N,NetISetup_v1.10.exe,\n");
+                CheckNow(form);
+                Assert.Contains("Do you want to update to version v1.16?", asked);
 
                 // Names outside the download folder are refused.
                 Assert.True((bool)Call(form, "IsInDownloadFolder", "NetISetup_v1.10.exe"));
@@ -205,7 +215,12 @@ namespace Tests
                 setup.radioButtonCycle3.Checked = true;
                 Get<ComboBox>(setup, "comboBoxValue").SelectedIndex = 14;
                 Get<DateTimePicker>(setup, "dateTimeValue").Value = DateTime.Today.AddHours(6).AddMinutes(45);
+                Get<RadioButton>(setup, "rdoDomain").Checked = true;
+                Get<TextBox>(setup, "txtDomain").Text = "localhost";
                 Click(setup, "ButtonSave_Click");
+                Assert.Equal("URL", UpdaterInstall.Get("ServerType"));
+                Assert.Equal("localhost", UpdaterInstall.Get("ServerURL"));
+                UpdaterInstall.Set("ServerType", "FTP");
                 Assert.Equal("3", UpdaterInstall.Get("CheckCycle"));
                 Assert.Equal("15", UpdaterInstall.Get("CheckValue1"));
                 Assert.Equal("064500", UpdaterInstall.Get("CheckValue2"));

@@ -97,8 +97,8 @@ namespace FPSLogViewer
                 for (int i = 0; i < words.Length; i++)
                 {
                     // The match is case-insensitive and by substring, so any field containing the
-                    // key counts.
-                    if (words[i].IndexOf(sLOGFILEVER, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                    // key counts; a key in the last field has no version after it and is skipped.
+                    if (i + 1 < words.Length && words[i].IndexOf(sLOGFILEVER, StringComparison.CurrentCultureIgnoreCase) >= 0)
                     {
                         // The reader is closed before returning so the next Open starts fresh.
                         Close();
@@ -239,13 +239,19 @@ namespace FPSLogViewer
             }
             int nLogSize = GetFileSize();
             if (nLogSize == 0)
+            {
+                Close();
                 return false;
+            }
             // Grows the buffer to the file size reported by the reader so ReadStream can hold the
             // whole log.
             AllocMessage(nLogSize);
             line = ReadStream();
             if (line == null)
+            {
+                Close();
                 return false;
+            }
             char[] delimeter = { '\n' };
             // Splitting on '\n' keeps any '\r', and a trailing newline yields a final empty entry.
             string[] wordstream = line.Split(delimeter);
@@ -372,6 +378,7 @@ namespace FPSLogViewer
                 }
                 catch (Exception e)
                 {
+                    wr.Close();
                     MessageBox.Show(Language.LS(496), IniControl.LoadAppName());
                     return false;
                 }
@@ -399,19 +406,25 @@ namespace FPSLogViewer
             }
             string line;
 
-            foreach (XPTable.Models.Row wr_string_row in Rows)
+            try
             {
-                line = "";
-                foreach (XPTable.Models.Cell cell in wr_string_row.Cells)
+                foreach (XPTable.Models.Row wr_string_row in Rows)
                 {
-                    if( cell.Data == null )
-                        line = line + cell.Text + "\t";
-                    else
-                        line = line + cell.Data.ToString() + "\t";
+                    line = "";
+                    foreach (XPTable.Models.Cell cell in wr_string_row.Cells)
+                    {
+                        if( cell.Data == null )
+                            line = line + cell.Text + "\t";
+                        else
+                            line = line + cell.Data.ToString() + "\t";
+                    }
+                    wr.WriteLine(line);
                 }
-                wr.WriteLine(line);
             }
-            wr.Close();
+            finally
+            {
+                wr.Close();
+            }
             return true;
         }
 

@@ -1511,8 +1511,9 @@ namespace FPSLogViewer
             progressBarFPSLV.Value = 0;
 
             // A new foreground thread is made for each search. It keeps the process alive until
-            // run returns. The form stays disabled during that time, so a second search cannot
-            // start.
+            // run returns. The form is disabled here, before the thread starts, and stays disabled
+            // during that time, so a second search cannot start.
+            this.Enabled = false;
             ThreadStart threadStartMethod = new ThreadStart(this.run);
             Thread thread = new Thread(threadStartMethod);
 

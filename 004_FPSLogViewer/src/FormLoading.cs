@@ -33,6 +33,8 @@ namespace FPSLogViewer
         public void End()
         {
             m_bEnd = true;
+            // The timer is released with the window, so it stops ticking once the form is closed.
+            m_OnScheduleTimer.Dispose();
             this.Close();
         }
 

@@ -23,24 +23,28 @@ namespace FPSLogViewer
 
         public static string ReadRegString(string sKey, string sValue)
         {
-            // The key is opened read-only and is not disposed here.
-            RegistryKey regInfoKey = Registry.LocalMachine.OpenSubKey(sKey);
-            if (regInfoKey == null)
-                return "";
-            // A missing value comes back as null from GetValue, which Convert.ToString turns into
-            // an empty string.
-            return Convert.ToString(regInfoKey.GetValue(sValue));
+            // The key is opened read-only and closed when the value has been read.
+            using (RegistryKey regInfoKey = Registry.LocalMachine.OpenSubKey(sKey))
+            {
+                if (regInfoKey == null)
+                    return "";
+                // A missing value comes back as null from GetValue, which Convert.ToString turns
+                // into an empty string.
+                return Convert.ToString(regInfoKey.GetValue(sValue));
+            }
         }
 
         public static int ReadRegInt(string sKey, string sValue)
         {
-            RegistryKey regInfoKey = Registry.LocalMachine.OpenSubKey(sKey);
-            if (regInfoKey == null)
-                return 0;
-            Console.WriteLine("MyRegistry ReadRegInt " + Convert.ToString(regInfoKey.GetValue(sValue)));
-            // A missing value converts to 0; a non-numeric string throws FormatException to the
-            // caller.
-            return Convert.ToInt32(regInfoKey.GetValue(sValue));
+            using (RegistryKey regInfoKey = Registry.LocalMachine.OpenSubKey(sKey))
+            {
+                if (regInfoKey == null)
+                    return 0;
+                Console.WriteLine("MyRegistry ReadRegInt " + Convert.ToString(regInfoKey.GetValue(sValue)));
+                // A missing value converts to 0; a non-numeric string throws FormatException to
+                // the caller, after the key is closed.
+                return Convert.ToInt32(regInfoKey.GetValue(sValue));
+            }
         }
 
         public static string GetInstallPath()

@@ -166,19 +166,19 @@ namespace FPSLogViewer
             {
                 this.ProgressBarInit(m_arrLoadLogString.Count);
                 // The zip runs on a separate thread so the dialog stays responsive; progress
-                // updates come back to the UI thread through ProgressBarSetData.
-                thExportProcess = new Thread(new ThreadStart(StartExportProcess));
-                thExportProcess.Start();
+                // updates come back to the UI thread through ProgressBarSetData. The busy flag is
+                // set here on the UI thread, so a second click on Export is ignored at once, and
+                // the worker is handed the path that was checked.
+                m_bIsExport = true;
+                thExportProcess = new Thread(new ParameterizedThreadStart(StartExportProcess));
+                thExportProcess.Start(strPath);
             }
         }
 
-        private void StartExportProcess()
+        private void StartExportProcess(object strDestPath)
         {
-            // Set here on the worker thread, so a second click on Export that lands before the
-            // thread runs can still start another export.
-            m_bIsExport = true;
             // Zip
-            int nResult = Zip(MyRegistry.GetLogDir(), txtPath.Text);
+            int nResult = Zip(MyRegistry.GetLogDir(), (string)strDestPath);
 
             if (nResult == 0)
             {
@@ -339,9 +339,12 @@ namespace FPSLogViewer
                         if (string.Compare(sExt, sFindExt, true) == 0)
                         {
                             // 오늘로부터 최근 3개월 데이터만 복사한다.
+                            // A name without the date in place is not a log and is skipped.
                             string strCurDate = curFile.FullName.Substring(curFile.FullName.Length - 18, 8);
-                            DateTime dtCur = Convert.ToDateTime(strCurDate.Substring(0, 4) + "-" + strCurDate.Substring(4, 2) + "-" + strCurDate.Substring(6, 2));
-                            if (DateTime.Compare(dtCur, dtFrom) > 0)
+                            DateTime dtCur;
+                            if (!DateTime.TryParseExact(strCurDate, "yyyyMMdd", null, System.Globalization.DateTimeStyles.None, out dtCur))
+                                Debug.WriteLine(curFile.FullName + " is not target file");
+                            else if (DateTime.Compare(dtCur, dtFrom) > 0)
                             {
                                 alValidFile.Add(curFile.FullName);
                                 // Holds the name of the last matching file in GetFiles order,
@@ -810,11 +813,11 @@ namespace FPSLogViewer
                 foreach (ManagementObject mo in moc2)
                 {
                     sw.WriteLine(" AdapterCompatibility : {0}", mo["AdapterCompatibility"]);
-                    // A controller without a current mode returns null for these properties, and
-                    // ToString then throws and ends the report.
-                    sw.WriteLine(" Resolution :" + mo["CurrentHorizontalResolution"].ToString() + " X " + mo["CurrentVerticalResolution"].ToString());
-                    sw.WriteLine(" Pixel : " + mo["CurrentBitsPerPixel"].ToString());
-                    sw.WriteLine(" Refresh Rate " + mo["CurrentRefreshRate"].ToString());
+                    // A controller without a current mode returns null for these properties, which
+                    // are written as empty text.
+                    sw.WriteLine(" Resolution :" + mo["CurrentHorizontalResolution"] + " X " + mo["CurrentVerticalResolution"]);
+                    sw.WriteLine(" Pixel : " + mo["CurrentBitsPerPixel"]);
+                    sw.WriteLine(" Refresh Rate " + mo["CurrentRefreshRate"]);
                     sw.WriteLine("");
                 }
 

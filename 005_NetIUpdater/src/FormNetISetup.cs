@@ -56,6 +56,10 @@ namespace NetIUpdater
             }
             // Only the time of day is kept, so 23:00:00 becomes "230000".
             ClassDefine.SetNetIRegistry(ClassDefine.NETI_REG_CHECK_VALUE_2, dateTimeValue.Value.ToString("HHmmss"));
+            // The server address is kept as CurrentValueSet reads it back.
+            ClassDefine.SetNetIRegistry(ClassDefine.SV_REG_SERVER_TYPE, rdoDomain.Checked ? ClassDefine.SERVER_ADDRESS_TYPE_URL : ClassDefine.SERVER_ADDRESS_TYPE_IP);
+            ClassDefine.SetNetIRegistry(ClassDefine.SV_REG_SERVER_URL, txtDomain.Text);
+            ClassDefine.SetNetIRegistry(ClassDefine.SV_REG_SERVER_IP, ipAddress.Text);
 
             Close();
         }
@@ -111,6 +115,7 @@ namespace NetIUpdater
                 lblMessage.Text = ClassDefine.GetMessage(93);
                 frmMessage.Controls.Add(lblMessage);
 
+                frmMessage.Activated -= new EventHandler(frmMessage_Activated);
                 frmMessage.Activated += new EventHandler(frmMessage_Activated);
                 this.Enabled = false;
                 m_fMessage = true;
@@ -130,8 +135,8 @@ namespace NetIUpdater
 
         private void frmMessage_Activated(object sender, EventArgs e)
         {
-            // Activated fires whenever the message form regains focus, and a handler is added on
-            // each test click. The flag makes the check run only once per ShowDialog.
+            // Activated fires whenever the message form regains focus. The flag makes the check
+            // run only once per ShowDialog.
             if (!m_fMessage) return;
 
             m_fMessage = false;
@@ -194,6 +199,7 @@ namespace NetIUpdater
             catch (Exception err)
             {
                 System.Diagnostics.Debug.WriteLine("Setup Tool Start Error : " + err.Message);
+                MessageBox.Show(err.Message, "Setup Tool Start Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

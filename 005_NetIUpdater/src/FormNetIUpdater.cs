@@ -416,6 +416,7 @@ namespace NetIUpdater
             catch (Exception ex)
             {
                 Debug.WriteLine("Update Error : " + ex.Message);
+                DisplayMessage(2, "Update Error : " + ex.Message);
             }
             if (!m_fCloseUpdater)
             {
@@ -495,7 +496,7 @@ namespace NetIUpdater
             for (int i = 0; i < historyCollection.Count; i++)
             {
                 szToken = historyCollection[i].Split(ClassDefine.UPDATE_DELIMETER);
-                int nValue = labelVersion.Text.Trim().CompareTo(szToken[0].ToLower().Trim());
+                int nValue = CompareVersion(labelVersion.Text, szToken[0]);
                 if (nValue < 0)
                 {
                     bMandantory = (szToken[3].ToUpper() == "Y" ? true : false);
@@ -755,7 +756,12 @@ namespace NetIUpdater
                 frmMessage.Tag = "";
             }
             button1.Focus();
-            if (frmMessage.ShowDialog() == DialogResult.No)
+            DialogResult result = frmMessage.ShowDialog();
+            // The resume choices are kept for the next dialog; the rest of the form is released.
+            if (groupBox4 != null)
+                groupBox4.Controls.Clear();
+            frmMessage.Dispose();
+            if (result == DialogResult.No)
                 return false;
             return true;
         }
@@ -768,7 +774,7 @@ namespace NetIUpdater
         private bool CheckDownloadVersion(string szVersion, bool fOnOff)
         {
             string szLocalVersion = ClassDefine.GetNetIRegistry(ClassDefine.NETI_REG_DOWNLOAD_VERSION);
-            if (szLocalVersion.ToLower().Trim().CompareTo(szVersion.ToLower().Trim()) >= 0)
+            if (CompareVersion(szLocalVersion, szVersion) >= 0)
             {
                 if (fOnOff)
                     DisplayMessage(2, ClassDefine.GetMessage(98));
@@ -776,6 +782,24 @@ namespace NetIUpdater
             }
             else
                 return false;
+        }
+        /// <summary>
+        /// Compares versions such as "v1.9" and "v1.16" part by part as numbers; a missing or
+        /// non-numeric part counts as 0.
+        /// </summary>
+        private static int CompareVersion(string szVersion1, string szVersion2)
+        {
+            string[] szPart1 = szVersion1.ToLower().Trim().TrimStart('v').Split('.');
+            string[] szPart2 = szVersion2.ToLower().Trim().TrimStart('v').Split('.');
+            for (int i = 0; i < szPart1.Length || i < szPart2.Length; i++)
+            {
+                int nPart1 = 0, nPart2 = 0;
+                if (i < szPart1.Length) int.TryParse(szPart1[i], out nPart1);
+                if (i < szPart2.Length) int.TryParse(szPart2[i], out nPart2);
+                if (nPart1 != nPart2)
+                    return nPart1.CompareTo(nPart2);
+            }
+            return 0;
         }
         /// <summary>
         /// Model Process Kill을 진행할 것인지 System 에게 물어본다.
@@ -1151,7 +1175,10 @@ namespace NetIUpdater
                 string szDownloadedVersion = ClassDefine.GetNetIRegistry(ClassDefine.NETI_REG_DOWNLOAD_VERSION);
                 string szDownloadedFile = ClassDefine.GetNetIRegistry(ClassDefine.NETI_REG_DOWNLOAD_FILE);
                 string szRelease = ClassDefine.GetNetIRegistry(ClassDefine.NETI_REG_LAST_RELEASE_NOTE);
-                int nValue = labelVersion.Text.Trim().CompareTo(szDownloadedVersion);
+                // The release note is recorded with the download folder in front of its name.
+                if (szRelease.StartsWith(m_szDownloadPath, StringComparison.OrdinalIgnoreCase))
+                    szRelease = szRelease.Substring(m_szDownloadPath.Length);
+                int nValue = CompareVersion(labelVersion.Text, szDownloadedVersion);
                 DisplayMessage(1, ClassDefine.GetMessage(21));
                 if (nValue < 0 && File.Exists(m_szDownloadPath + szDownloadedFile))
                 {
@@ -1177,10 +1204,10 @@ namespace NetIUpdater
         {
             if (nCode == WH_CBT)
             {
-                const int ID_YES = 1;
-                const int ID_NO = 2;
-                const int ID_OK = 6;
-                const int ID_CANCEL = 7;
+                const int ID_YES = 6;
+                const int ID_NO = 7;
+                const int ID_OK = 1;
+                const int ID_CANCEL = 2;
                 SetDlgItemText(wParam, ID_YES, ClassDefine.GetMessage(100));
                 SetDlgItemText(wParam, ID_NO, ClassDefine.GetMessage(101));
                 SetDlgItemText(wParam, ID_OK, ClassDefine.GetMessage(102));
