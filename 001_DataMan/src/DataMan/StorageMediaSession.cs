@@ -116,12 +116,13 @@ namespace DataMan
                 {
                     if (_socketConnection != null)
                     {
-                        // An existing connection of another protocol type is torn down and
-                        // replaced; one of the matching type is reused as is, with its callbacks
-                        // already wired.
+                        // An existing connection of another protocol type is torn down, its worker
+                        // closed, and replaced; one of the matching type is reused as is, with its
+                        // callbacks already wired.
                         if (_socketConnection.GetType() != typeof(TCPConnection))
                         {
                             _socketConnection.Disconnect();
+                            _socketConnection.CloseWorker();
                             _socketConnection = null;
                         }
                     }

@@ -181,7 +181,7 @@ namespace DataMan.Network
                 if (_socket != null)
                 {
                     _socket.BeginReceiveFrom(_buf, 0, size, SocketFlags.None, ref _sender,
-                        new AsyncCallback(OnReceive), null);
+                        new AsyncCallback(OnReceive), _socket);
                 }
             }
             catch (Exception e)
@@ -211,6 +211,11 @@ namespace DataMan.Network
         {
             try
             {
+                // A receive begun on a socket that has since been closed or replaced ends here;
+                // whoever closed it has dealt with the worker, and a new socket is left alone.
+                if (ar.AsyncState != _socket)
+                    return;
+
                 int receivedBytes = 0;
 
                 if (_socket != null)
@@ -218,7 +223,7 @@ namespace DataMan.Network
                     receivedBytes = _socket.EndReceiveFrom(ar, ref _sender);
                 }
 
-                // Zero bytes, or a socket already closed, ends reception and stops the worker.
+                // Zero bytes ends reception and stops the worker.
                 if (receivedBytes == 0)
                 {                    
                     CloseSocket();
