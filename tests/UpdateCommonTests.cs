@@ -65,6 +65,10 @@ namespace Tests
 
                 Assert.False(http.BlockDownload("missing.bin", Path.Combine(LocalServer.NewFolder(), "missing.bin")));
                 Assert.Contains("404", http.LastMessage);
+
+                // A cancelled download is no download.
+                http.CheckCancel = () => true;
+                Assert.False(http.BlockDownload("setup.bin", local));
             }
         }
 
@@ -96,6 +100,12 @@ namespace Tests
                 Assert.True(ftp.Download("Windows/M1/note.txt", back));
                 Assert.Equal(File.ReadAllText(src), File.ReadAllText(back));
 
+                // A cancelled transfer is a failed one.
+                ftp.CheckCancel = () => true;
+                Assert.False(ftp.Upload(src, "Windows/M1/cancelled.txt"));
+                Assert.False(ftp.Download("Windows/M1/note.txt", back));
+                ftp.CheckCancel = null;
+
                 Assert.True(ftp.RenameDirectory(ftp.RootPath + "Windows/M1/note.txt", "renamed.txt"));
                 Assert.True(File.Exists(Path.Combine(root, "Windows", "M1", "renamed.txt")));
                 Assert.True(ftp.DeleteFile("Windows/M1/renamed.txt"));
@@ -104,6 +114,8 @@ namespace Tests
                 Assert.False(ftp.IsLocking());
                 Assert.True(ftp.Lock());
                 Assert.True(ftp.IsLocking());
+                // A lock already held is not taken again.
+                Assert.False(ftp.Lock());
                 Assert.True(ftp.Unlock());
                 Assert.False(ftp.IsLocking());
 

@@ -56,6 +56,7 @@ namespace UpdateCommon
             DateTime dt = DateTime.Now;
             // Only trimmed lengths 14 (yyyyMMddHHmmss), 8 (yyyyMMdd) and 6 (HHmmss, on today's
             // date) are parsed. Any other length returns the current time.
+            szDateTime = szDateTime.Trim();
             switch (szDateTime.Trim().Length)
             {
                 case 14:
@@ -175,7 +176,7 @@ namespace UpdateCommon
                 // wins, and "" is returned if none matches.
                 if (mo["MACAddress"] != null)
                 {
-                    if (mo["AdapterTypeID"].ToString() == "0")
+                    if (Convert.ToString(mo["AdapterTypeID"]) == "0")
                     {
                         address = mo["MACAddress"].ToString();
                         break;
@@ -360,7 +361,9 @@ namespace UpdateCommon
         public static void PreviewReleaseNote(String szFileName, String szExtension, String sz70, String sz71, String sz72)
         {
             // Without clearing, the controls from earlier previews would pile up on the reused
-            // form.
+            // form; they are released, not only removed.
+            for (int i = frmDialog.Controls.Count - 1; i >= 0; i--)
+                frmDialog.Controls[i].Dispose();
             frmDialog.Controls.Clear();
             frmDialog.WindowState = FormWindowState.Normal;
             frmDialog.StartPosition = FormStartPosition.CenterParent;
@@ -388,9 +391,10 @@ namespace UpdateCommon
     		    String szRelease = "";
 	            if( szExtension == "txt" )
 	            {
+		            StreamReader sr = null;
 		            try
 		            {
-		                StreamReader sr = new StreamReader(szFileName, System.Text.Encoding.Default);
+		                sr = new StreamReader(szFileName, System.Text.Encoding.Default);
 			            String sData;
 			            while((sData = sr.ReadLine()) != null)
 			            {
@@ -402,6 +406,7 @@ namespace UpdateCommon
    		            }
 		            catch(System.Exception ex)
 		            {
+			            if (sr != null) sr.Close();
 			            // sz70 is the message prefix and sz71 the caption. After a read error the
 			            // preview still opens, showing whatever was read.
 			            MessageBox.Show(sz70 + Environment.NewLine + ex.Message,
@@ -473,8 +478,9 @@ namespace UpdateCommon
 	        // A missing "Language" value falls back to the default 0 passed in
 	        // _GetNetICommonRegistry, so the conversion yields 0 instead of throwing.
 	        int nLanguage = Convert.ToInt32( _GetNetICommonRegistry("Language") );
-	        // Only indexes 0 to 15 are accepted, and anything else falls back to 4.
-	        if( nLanguage < 0 || nLanguage > 15 ) nLanguage = 4;
+	        // Only indexes 0 to 14, one for each of the 15 tagged columns, are accepted, and
+	        // anything else falls back to 4.
+	        if( nLanguage < 0 || nLanguage > 14 ) nLanguage = 4;
 
 	        Microsoft.Office.Interop.Excel.Application oExcel=null;
 	        Microsoft.Office.Interop.Excel.Workbook oBook=null;
@@ -502,12 +508,13 @@ namespace UpdateCommon
                 nCols = (object[,])oCell.Value;
                 for (int i = 1; i <= 15; i++)
                 {
-                    String szColumn = nCols[1, i].ToString();
+                    // An empty cell reads as "".
+                    String szColumn = Convert.ToString(nCols[1, i]);
                     // Columns are tagged "A" plus the language index plus one. For example,
                     // language 4 matches "A5".
                     if (szColumn.CompareTo("A" + (nLanguage + 1).ToString()) == 0)
                     {
-                        szRelease = nCols[3, i].ToString();
+                        szRelease = Convert.ToString(nCols[3, i]);
                         break;
                     }
                 }
@@ -517,15 +524,14 @@ namespace UpdateCommon
                 Debug.WriteLine("Release Note Read Error [" + szFile + "]" + Environment.NewLine + ex.Message);
             }
 
-            // Cleanup runs only when the workbook opened. If Open threw, oBook stays null and this
-            // block is skipped.
-            if (oBook != null)
+            // Cleanup runs whenever Excel started, also when Open threw and oBook stayed null.
+            if (oExcel != null)
             {
                 oExcel.Workbooks.Close();
                 oExcel.Quit();
 
-                Marshal.ReleaseComObject(oSheet);
-                Marshal.ReleaseComObject(oBook);
+                if (oSheet != null) Marshal.ReleaseComObject(oSheet);
+                if (oBook != null) Marshal.ReleaseComObject(oBook);
                 Marshal.ReleaseComObject(oExcel);
 
                 oExcel = null;

@@ -88,9 +88,11 @@ namespace UpdateCommon
                 FtpWebResponse ftpresponse = (FtpWebResponse)ftpRequest.GetResponse();
                 streamReader = new StreamReader(ftpresponse.GetResponseStream());
                 char[] c = { ' ' };
-                while (streamReader.Peek() > 0)
+                // Lines are read until the end of the stream, however the listing arrives.
+                string szLine;
+                while ((szLine = streamReader.ReadLine()) != null)
                 {
-                    string[] cols = streamReader.ReadLine().Split(c);
+                    string[] cols = szLine.Split(c);
                     if (cols[0].Substring(0, 1) == "d")
                     {
                         szDirectoryList.Add(cols[cols.Length - 1]);
@@ -177,9 +179,11 @@ namespace UpdateCommon
                 FtpWebResponse ftpresponse = (FtpWebResponse)ftpRequest.GetResponse();
                 streamReader = new StreamReader(ftpresponse.GetResponseStream());
 
-                while (streamReader.Peek() > 0)
+                // Lines are read until the end of the stream, however the listing arrives.
+                string szLine;
+                while ((szLine = streamReader.ReadLine()) != null)
                 {
-                    szFileList.Add(streamReader.ReadLine());
+                    szFileList.Add(szLine);
                 }
 
                 result = true;
@@ -293,7 +297,7 @@ namespace UpdateCommon
                 if (szUploadFile != "")
                 {
                     // 서버로 보낼 파일 연결
-                    fileStream = File.Open(szUploadFile, FileMode.Open);
+                    fileStream = File.Open(szUploadFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                     // 버퍼 읽기
                     byte[] buffer = new byte[2048];
@@ -303,10 +307,10 @@ namespace UpdateCommon
                
                     while (true)
                     {
-                        // 취소 체크
+                        // 취소 체크: a cancelled upload is a failed one.
                         if (CheckCancel != null)
                         {
-                            if (CheckCancel()) break;
+                            if (CheckCancel()) throw new OperationCanceledException();
                         }
 
                         // 버퍼 사이즈 읽기
@@ -411,10 +415,10 @@ namespace UpdateCommon
 
                     while (true)
                     {
-                        // 취소 체크
+                        // 취소 체크: a cancelled download is a failed one.
                         if (CheckCancel != null)
                         {
-                            if (CheckCancel()) break;
+                            if (CheckCancel()) throw new OperationCanceledException();
                         }
 
                         // 버퍼 사이즈 읽기
@@ -498,8 +502,9 @@ namespace UpdateCommon
 
         public bool Lock()
         {
+            // A lock held by another client is not taken.
             if (IsLocking())
-                return true;
+                return false;
 
             return Upload("", m_szFTP_URL + ClassDefine.LOCK_FILE_NAME);
         }

@@ -328,6 +328,7 @@ namespace UpdateCommon
             this.Text = "Download...";
             this.TopMost = true;
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormDownload_FormClosing);
+            this.Load += new System.EventHandler(this.FormDownload_Load);
             this.groupBox2.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);
             this.groupBox3.ResumeLayout(false);
@@ -365,7 +366,7 @@ namespace UpdateCommon
 
             try
             {
-                if (!fResumDownload && File.Exists(m_szFileName)) File.Delete(m_szFileName);
+                if (!fResumDownload && File.Exists(szFileName)) File.Delete(szFileName);
             }
             catch (Exception ex)
             {
@@ -404,6 +405,11 @@ namespace UpdateCommon
             m_szReleaseNote = szReleaseNote;
 
             m_Download = new Thread(new ThreadStart(DownloadProgram));
+        }
+        // The download starts once the window exists, so its progress reaches the labels
+        // through Invoke.
+        private void FormDownload_Load(object sender, EventArgs e)
+        {
             m_Download.Start();
             timerCloseCheck.Start();
         }
@@ -519,7 +525,9 @@ namespace UpdateCommon
                 lblPassTime.Text = timePass.ToString().Substring(0, 8);
                 lblRemTime.Text  = timeRemain.ToString().Substring(0, 8);
                 lblSpeed.Text    = String.Format("{0:N} KB/s",Convert.ToInt32(lReadSize / 1024 / timePass.TotalSeconds)).Replace(".00", "");
-                probarDownload.Value  = (int)((lStartSize + lReadSize) * 1000 / m_lFileSize);
+                // An unknown size (0 or -1) leaves the bar as it is; it never passes its end.
+                if (m_lFileSize > 0)
+                    probarDownload.Value  = (int)Math.Min((lStartSize + lReadSize) * 1000 / m_lFileSize, probarDownload.Maximum);
                 lblPercent.Text = Convert.ToInt32(probarDownload.Value / 10) + " %";
             }
         }
@@ -693,9 +701,10 @@ namespace UpdateCommon
                     long                     receivedLength = 0;
                     while (true)
                     {
+                        // A cancelled download is a failed one.
                         if( CheckCancel != null )
                         {
-                            if( CheckCancel() ) break;
+                            if( CheckCancel() ) throw new OperationCanceledException();
                         }
                         int    numBytesRead   = stm.Read(bytData, 0, bytData.Length);
                         if (numBytesRead == 0)
