@@ -137,7 +137,7 @@ namespace FPSLogViewer
                 String[] words = line.Split(delimiterChars);
                 for (int i = 0; i < words.Length; i++)
                 {
-                    if (words[i].IndexOf(sLOGFILEVER, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                    if (i + 1 < words.Length && words[i].IndexOf(sLOGFILEVER, StringComparison.CurrentCultureIgnoreCase) >= 0)
                     {
                         streamReader.Close();
                         Console.WriteLine("FileMgr LoadVersion File Version : " + m_sFileVersion);
