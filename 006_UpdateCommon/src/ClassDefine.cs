@@ -57,7 +57,7 @@ namespace UpdateCommon
             // Only trimmed lengths 14 (yyyyMMddHHmmss), 8 (yyyyMMdd) and 6 (HHmmss, on today's
             // date) are parsed. Any other length returns the current time.
             szDateTime = szDateTime.Trim();
-            switch (szDateTime.Trim().Length)
+            switch (szDateTime.Length)
             {
                 case 14:
                     dt = new DateTime(Convert.ToInt32(szDateTime.Substring(0, 4)),
