@@ -7,12 +7,10 @@ namespace XPROCESSCONTROLLib
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
         private void Init()
         {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
-            System.Guid g1 = new System.Guid(new byte[] { (byte)154, (byte)185, (byte)221, (byte)41, (byte)59, (byte)88, (byte)225, (byte)64, (byte)177, (byte)213, (byte)165, (byte)225, (byte)123, (byte)74, (byte)19, (byte)211 });
+            System.Guid g1 = new System.Guid(new byte[] { 154, 185, 221, 41, 59, 88, 225, 64, 177, 213, 165, 225, 123, 74, 19, 211 });
             // Throws if the container has no connection point for this interface ID, leaving
             // m_ConnectionPoint unset.
-            m_ConnectionPointContainer.FindConnectionPoint(ref g1, out tmp);
-            m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmp;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g1, out m_ConnectionPoint);
             // Each call to Init replaces this list, dropping helpers already recorded.
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }

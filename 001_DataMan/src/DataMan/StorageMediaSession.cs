@@ -63,7 +63,7 @@ namespace DataMan
         /// </summary>
         private static double videoFrameCount = 0;
         private static double audioFrameCount = 0;
-        private static double vidoeFrameLength = 0;
+        private static double videoFrameLength = 0;
         private static double audioFrameLength = 0;
         
         /// <summary>
@@ -95,12 +95,12 @@ namespace DataMan
             {
                 Debug.WriteLine(string.Format("[5 sec] {0} images received. " +
                     "(Video({1}, {3} bytes), Audio({2}, {4} bytes))",
-                    count, videoFrameCount, audioFrameCount, vidoeFrameLength, audioFrameLength));
+                    count, videoFrameCount, audioFrameCount, videoFrameLength, audioFrameLength));
             }
 
             videoFrameCount = 0;
             audioFrameCount = 0;
-            vidoeFrameLength = 0;
+            videoFrameLength = 0;
             audioFrameLength = 0;
         }
 
@@ -464,7 +464,7 @@ namespace DataMan
         protected void OnVideo(Packet<VNP_MEDIA_HEADER> packet)
         {
             videoFrameCount++;
-            vidoeFrameLength += packet.PacketStreamLength;
+            videoFrameLength += packet.PacketStreamLength;
 
             VNP_MEDIA_HEADER packetHeader = packet.PacketHeader;
 

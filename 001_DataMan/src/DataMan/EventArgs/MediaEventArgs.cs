@@ -14,25 +14,25 @@ namespace DataMan.EventArgs
 
         public int Timezone
         {
-            get => mpZone;
-            set => mpZone = value;
+            get => _timezone;
+            set => _timezone = value;
         }
         public byte Daylight
         {
-            get => mpLight;
-            set => mpLight = value;
+            get => _daylight;
+            set => _daylight = value;
         }
         /// <summary>
         /// Typed as object, so listeners must cast it themselves.
         /// </summary>
         public object MediaStream
         {
-            get => TimelineStream;
-            set => TimelineStream = value;
+            get => _mediaStream;
+            set => _mediaStream = value;
         }
-        private int mpZone;
-        private byte mpLight;
-        private object TimelineStream;
+        private int _timezone;
+        private byte _daylight;
+        private object _mediaStream;
         #endregion
     }
 }
