@@ -3,20 +3,20 @@ namespace FPSLogViewer
     public class Coordinate
     {
         /// <summary>
-        /// Plain holder for two double values; dParam is stored in c and dDateTime is stored in d.
+        /// Plain holder for two double values: a log value and its time as an OLE Automation date.
         /// </summary>
-        private double c;
-        private double d;
+        private double m_dParam;
+        private double m_dDateTime;
 	    public double dParam
 	    {
-		    get { return c; }
-		    set { c = value; }
+		    get { return m_dParam; }
+		    set { m_dParam = value; }
 	    }
 
         public double dDateTime
       {
-          get { return d; }
-          set { d = value; }
+          get { return m_dDateTime; }
+          set { m_dDateTime = value; }
       }
     }
 }

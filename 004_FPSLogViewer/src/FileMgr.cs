@@ -153,10 +153,7 @@ namespace FPSLogViewer
 
         public int Open(string sFileName)
         {
-            int nRet;
-
-            nRet = LogReaderOpen(sFileName);
-            return nRet;
+            return LogReaderOpen(sFileName);
         }
         /// <summary>
         /// The native reader writes one line into the shared message buffer, read back as an ANSI
@@ -355,7 +352,7 @@ namespace FPSLogViewer
                     if (freeSpace < NOT_ENOUGH_DISK_SPACE)
                     {
                         wr.Close();
-                        MessageBox.Show(Language.LS(496), IniControl.LoadAppName());
+                        MessageBox.Show(Language.LS(Form1.IDS_NIW_NOT_ENOUGH_DISK_SPACE), IniControl.LoadAppName());
                         return false;
                     }
                 }
@@ -379,7 +376,7 @@ namespace FPSLogViewer
                 catch (Exception e)
                 {
                     wr.Close();
-                    MessageBox.Show(Language.LS(496), IniControl.LoadAppName());
+                    MessageBox.Show(Language.LS(Form1.IDS_NIW_NOT_ENOUGH_DISK_SPACE), IniControl.LoadAppName());
                     return false;
                 }
             }

@@ -1005,7 +1005,7 @@ namespace FPSLogViewer
         /// <summary>
         /// The size is saved before the language resources are released.
         /// </summary>
-        private void FormClosing_Form2(object sender, FormClosingEventArgs e)
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             IniControl.SaveFormWidth( this.Width );
             IniControl.SaveFormHeight( this.Height );
@@ -1951,12 +1951,9 @@ namespace FPSLogViewer
             {
                 // The caret is saved before the text is rebuilt, because assigning Text moves it.
                 int SelectionIndex = tBox.SelectionStart;
-                int Length = tBox.SelectionLength;
                 String Formatted = String.Empty;
-                char Character;
-                foreach (char CharacterLoopVariable in tBox.Text.ToCharArray())
+                foreach (char Character in tBox.Text.ToCharArray())
                 {
-                    Character = CharacterLoopVariable;
                     // Only digits and control characters are kept, so pasted letters or symbols
                     // are removed.
                     if (Char.IsDigit(Character) || char.IsControl(Character))
@@ -2007,10 +2004,8 @@ namespace FPSLogViewer
         private string StringtoTimeType( string str )
         {
             //string TimeType string format 2013/10/24 11:52:32
-            string str1 = str;
-
             // Delete String front blank of first character
-            string substr = str1.TrimStart(' ');
+            string substr = str.TrimStart(' ');
             // Insertions go from the highest index down, so each earlier index still points into
             // the untouched digits. For example, "20131024115232" becomes "201310241152:32", then
             // "2013102411:52:32", then "20131024 11:52:32", then "201310/24 11:52:32", and finally
@@ -2562,7 +2557,7 @@ namespace FPSLogViewer
             this.Name = "Form1";
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.Text = "FPS Log Viewer";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormClosing_Form2);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();

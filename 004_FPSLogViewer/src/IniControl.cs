@@ -36,8 +36,7 @@ namespace FPSLogViewer
             // the terminator.
             System.Text.StringBuilder temp = new System.Text.StringBuilder(512);
             IniControl.GetPrivateProfileString(sAppName, sKey, sErr, temp, 512, g_inifile);
-            string strTemp = temp.ToString();
-            return strTemp;
+            return temp.ToString();
         }
 
         public static bool SaveStringIni(string sAppName, string sKey, string sValue)

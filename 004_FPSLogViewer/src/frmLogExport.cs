@@ -455,7 +455,7 @@ namespace FPSLogViewer
                         // Re-enters this method on the UI thread, where the else branch sets the
                         // value. Invoke blocks until the UI thread handles it; if the form is
                         // closing, the exception is caught below.
-                        base.Invoke(progress, new object[] { (Int32)current });
+                        base.Invoke(progress, new object[] { current });
                     }
                 }
                 else
