@@ -272,14 +272,14 @@ namespace NetIUpdater
         {
             try
             {
-                rdoDomain.Checked = ClassDefine.GetNetIRegistry(ClassDefine.SV_REG_SERVER_TYPE) == ClassDefine.SERVER_ADDRESS_TYPE_URL ? true : false;
+                rdoDomain.Checked = ClassDefine.GetNetIRegistry(ClassDefine.SV_REG_SERVER_TYPE) == ClassDefine.SERVER_ADDRESS_TYPE_URL;
                 rdoFTPIP.Checked = !rdoDomain.Checked;
                 txtDomain.Enabled = rdoDomain.Checked;
                 ipAddress.Enabled = rdoFTPIP.Checked;
                 txtDomain.Text = ClassDefine.GetNetIRegistry(ClassDefine.SV_REG_SERVER_URL);
                 ipAddress.Text = ClassDefine.GetNetIRegistry(ClassDefine.SV_REG_SERVER_IP);
 
-                checkBoxUse.Checked = ClassDefine.GetNetIRegistry(ClassDefine.NETI_REG_AUTO_CHECK) == "Y" ? true : false;
+                checkBoxUse.Checked = ClassDefine.GetNetIRegistry(ClassDefine.NETI_REG_AUTO_CHECK) == "Y";
                 // A stored cycle other than 1 to 3 finds no button. The cycle then stays as the
                 // designer left it.
                 RadioButton rdoButton = (RadioButton)groupBoxCycle.Controls["radioButtonCycle" + ClassDefine.GetNetIRegistry(ClassDefine.NETI_REG_CHECK_CYCLE)];

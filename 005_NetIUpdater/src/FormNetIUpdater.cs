@@ -499,7 +499,7 @@ namespace NetIUpdater
                 int nValue = CompareVersion(labelVersion.Text, szToken[0]);
                 if (nValue < 0)
                 {
-                    bMandantory = (szToken[3].ToUpper() == "Y" ? true : false);
+                    bMandantory = szToken[3].ToUpper() == "Y";
                     if (szToken[4].ToUpper() == "Y")
                     {
                         bForceUpgrade = true;
@@ -720,7 +720,7 @@ namespace NetIUpdater
             Button button1 = new Button();
             button1.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
             button1.Top = 75 + nAdd;
-            button1.Left = frmMessage.Width / 2 - MAX_LOG_LINE_COUNT;
+            button1.Left = frmMessage.Width / 2 - 100;
             button1.Width = 200;
             button1.Height = 25;
             button1.Text = ClassDefine.GetMessage(89);
@@ -730,7 +730,7 @@ namespace NetIUpdater
             Button button2 = new Button();
             button2.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
             button2.Top = 105 + nAdd;
-            button2.Left = frmMessage.Width / 2 - MAX_LOG_LINE_COUNT;
+            button2.Left = frmMessage.Width / 2 - 100;
             button2.Width = 200;
             button2.Height = 25;
             button2.Text = ClassDefine.GetMessage(91);
@@ -742,7 +742,7 @@ namespace NetIUpdater
                 Button button3 = new Button();
                 button3.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right);
                 button3.Top = 135 + nAdd;
-                button3.Left = frmMessage.Width / 2 - MAX_LOG_LINE_COUNT;
+                button3.Left = frmMessage.Width / 2 - 100;
                 button3.Width = 200;
                 button3.Height = 25;
                 button3.Text = ClassDefine.GetMessage(90);
@@ -818,7 +818,7 @@ namespace NetIUpdater
         private bool ModelProcessKill()
         {
             DisplayMessage(2, ClassDefine.GetMessage(55));
-            bool nnfServiceRun = false;
+            bool fNIServiceRun = false;
             try
             {
                 Process[] process = Process.GetProcesses();
@@ -834,10 +834,10 @@ namespace NetIUpdater
                     }
                     if (p.ProcessName.ToLower() == "niservice")
                     {
-                        nnfServiceRun = true;
+                        fNIServiceRun = true;
                     }
                 }
-                if (nnfServiceRun)
+                if (fNIServiceRun)
                 {
                     DisplayMessage(3, "[" + Process.GetProcessesByName("niservice")[0].ProcessName + "] Process Stop...");
                     Process.GetProcessesByName("niservice")[0].Kill();
@@ -969,7 +969,7 @@ namespace NetIUpdater
         #region private 기타 Message Box Continue
         private void ButtonYes_Click(object sender, EventArgs e)
         {
-            m_fResumeFile = (rdoResumeYes.Checked ? true : false);
+            m_fResumeFile = rdoResumeYes.Checked;
             frmMessage.DialogResult = DialogResult.Yes;
             frmMessage.Close();
         }
@@ -1202,7 +1202,8 @@ namespace NetIUpdater
         /// <returns></returns>
         public static int CBTHookProc(int nCode, IntPtr wParam, IntPtr lParam)
         {
-            if (nCode == WH_CBT)
+            const int HCBT_ACTIVATE = 5;
+            if (nCode == HCBT_ACTIVATE)
             {
                 const int ID_YES = 6;
                 const int ID_NO = 7;
