@@ -246,7 +246,7 @@ namespace UpdateCommon
             }
             catch (System.Exception ex)
             {
-                Debug.WriteLine("Pet Registry Value Error : " + ex.Message);
+                Debug.WriteLine("Set Registry Value Error : " + ex.Message);
             }
         }
 
@@ -318,8 +318,7 @@ namespace UpdateCommon
             // AllocMessage must run first, because the native call writes into the shared
             // 1024-byte buffer and the result is read back as an ANSI string.
             LoadLngStringC(nLngIndex, m_pMessage);
-            String strMessage = Marshal.PtrToStringAnsi(m_pMessage);
-            return strMessage;
+            return Marshal.PtrToStringAnsi(m_pMessage);
         }
          
         public static void AllocMessage()
@@ -358,7 +357,7 @@ namespace UpdateCommon
 
         // Release Note Preview
         static Form frmDialog = new Form();
-        public static void PreviewReleaseNote(String szFileName, String szExtension, String sz70, String sz71, String sz72)
+        public static void PreviewReleaseNote(String szFileName, String szExtension, String szErrorMessage, String szErrorCaption, String szCloseText)
         {
             // Without clearing, the controls from earlier previews would pile up on the reused
             // form; they are released, not only removed.
@@ -407,10 +406,10 @@ namespace UpdateCommon
 		            catch(System.Exception ex)
 		            {
 			            if (sr != null) sr.Close();
-			            // sz70 is the message prefix and sz71 the caption. After a read error the
+			            // After a read error the
 			            // preview still opens, showing whatever was read.
-			            MessageBox.Show(sz70 + Environment.NewLine + ex.Message,
-						            sz71, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			            MessageBox.Show(szErrorMessage + Environment.NewLine + ex.Message,
+						            szErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		            }
 	            }
 	            else
@@ -451,7 +450,7 @@ namespace UpdateCommon
 	        btnClose.Left = frmDialog.Width / 2 - 50;
 	        btnClose.Width = 100;
 	        btnClose.Height = 25;
-	        btnClose.Text = sz72;	// "Close";
+	        btnClose.Text = szCloseText;	// "Close";
             btnClose.TabIndex = 0;
             btnClose.Click += new System.EventHandler(ButtonPreviewStop_Click);
 	        frmDialog.Controls.Add( btnClose );

@@ -397,8 +397,8 @@ namespace UpdateCommon
                 FtpWebResponse responseFileDownload = (FtpWebResponse)ftpRequest.GetResponse();
                 responseStream = responseFileDownload.GetResponseStream();
 
-                string dorvabexServerPath = Path.GetFileName(ftpRequest.RequestUri.AbsolutePath);
-                if (dorvabexServerPath.Length == 0)
+                string szServerFileName = Path.GetFileName(ftpRequest.RequestUri.AbsolutePath);
+                if (szServerFileName.Length == 0)
                 {
                     streamReader = new StreamReader(responseStream);
                 }
