@@ -15,11 +15,11 @@ export MONO_IOMAP=all
 export MONO_REGISTRY_PATH="$ROOT/out/registry"
 DATA="$ROOT/out/data"
 mkdir -p "$DATA/Log" "$DATA/System" "$ROOT/out/download"
-cp -n 004_FPSLogViewer/sample/Log/*.CSV "$DATA/Log/"
-cp -n 004_FPSLogViewer/sample/SV30_DB_070714.mdb "$DATA/System/"
+cp -n FPSLogViewer/sample/Log/*.CSV "$DATA/Log/"
+cp -n FPSLogViewer/sample/SV30_DB_070714.mdb "$DATA/System/"
 win() { echo "$1" | tr / '\\'; }
 LOGS="${FPS_LOG_DIR:-$DATA/Log}"
-mono stubs/Installer/bin/Debug/Installer.exe install "$(win "$ROOT/004_FPSLogViewer/bin/Debug")" \
+mono stubs/Installer/bin/Debug/Installer.exe install "$(win "$ROOT/FPSLogViewer/bin/Debug")" \
     "$(win "$DATA/System")" "$(win "$(cd "$LOGS" && pwd)")" "$(win "$ROOT/out/download")" 127.0.0.1
 
 if [ -z "$DISPLAY" ]; then
@@ -35,7 +35,7 @@ if [ -z "$DISPLAY" ]; then
 fi
 
 case "$1" in
-  fpslogviewer) cd 004_FPSLogViewer/bin/Debug && exec mono FPSLogViewer.exe ;;
-  netiupdater) cd 005_NetIUpdater/bin/Debug && exec mono NetIUpdater.exe ;;
+  fpslogviewer) cd FPSLogViewer/bin/Debug && exec mono FPSLogViewer.exe ;;
+  netiupdater) cd NetIUpdater/bin/Debug && exec mono NetIUpdater.exe ;;
   *) echo "usage: bash run.sh fpslogviewer|netiupdater"; exit 2 ;;
 esac
