@@ -486,7 +486,7 @@ namespace UpdateCommon
 	        Microsoft.Office.Interop.Excel.Sheets oSheets=null;
 	        Microsoft.Office.Interop.Excel.Worksheet oSheet=null;
 	        Microsoft.Office.Interop.Excel.Range oCell=null;
-	        object[,] nCols;
+	        object[,] oValues;
 
             try
             {
@@ -504,16 +504,16 @@ namespace UpdateCommon
 
                 // The Value array of a multi-cell range is 1-based, so the indexes run [1..3,
                 // 1..15].
-                nCols = (object[,])oCell.Value;
+                oValues = (object[,])oCell.Value;
                 for (int i = 1; i <= 15; i++)
                 {
                     // An empty cell reads as "".
-                    String szColumn = Convert.ToString(nCols[1, i]);
+                    String szColumn = Convert.ToString(oValues[1, i]);
                     // Columns are tagged "A" plus the language index plus one. For example,
                     // language 4 matches "A5".
                     if (szColumn.CompareTo("A" + (nLanguage + 1).ToString()) == 0)
                     {
-                        szRelease = Convert.ToString(nCols[3, i]);
+                        szRelease = Convert.ToString(oValues[3, i]);
                         break;
                     }
                 }

@@ -662,9 +662,8 @@ namespace DataMan
 
                     if (index != -1)
                     {
-                        string log = String.Format("[NVR.SP] drops {0} incomplete audio streams.", index);
-
-                        SolralixDebug.WriteLine(log);
+                        SolralixDebug.WriteLine(
+                            String.Format("[NVR.SP] drops {0} incomplete audio streams.", index));
 
                         audioStreamList.RemoveRange(0, index);
                     }
