@@ -75,8 +75,7 @@ namespace Tests
                 Assert.StartsWith("The viewer programs must be stopped", boxes.Texts.Single());
                 Assert.True(File.Exists(Path.Combine(install.DownloadDir, "NetISetup_v1.10.exe")));
                 Assert.Equal("v1.10", UpdaterInstall.Get("DownloadVersion"));
-                // The installer stand-in records the version it installs.
-                Assert.True(PumpUntil(() => UpdaterInstall.InstalledVersion() == "v1.10"));
+                Assert.True(install.SetupRunning("NetISetup_v1.10.exe"));
                 Assert.EndsWith("ReleaseNote_v1.10.txt", UpdaterInstall.Get("LastReleaseNote"));
             }
         }
@@ -117,7 +116,7 @@ namespace Tests
                 FormNetIUpdater form = Start();
                 Click(form, "ButtonUpdate_Click");
                 Assert.True(PumpUntil(() => form.IsDisposed), string.Join("|", boxes.Texts) + " / " + string.Join("|", History(form)));
-                Assert.True(PumpUntil(() => UpdaterInstall.InstalledVersion() == "v1.10"));
+                Assert.True(install.SetupRunning("NetISetup_v1.10.exe"));
                 Assert.Equal(note, UpdaterInstall.Get("LastReleaseNote"));
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Microsoft.Win32;
 using UpdateCommon;
 
@@ -54,18 +55,15 @@ namespace Tests
         }
 
         /// <summary>
-        /// The version the installer stand-in (another process) recorded: read from Mono's registry
-        /// file, since this process keeps its own copy of the key.
+        /// Whether a process runs the setup program FILE from the download folder: the installer
+        /// stand-in waits there until the process that started it (this one) has ended.
         /// </summary>
-        public static string InstalledVersion()
-        {
-            string file = Path.Combine(Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH"), "LocalMachine", "software", "quavilor", "vss", "net-i", "updateinfo", "values.xml");
-            if (!File.Exists(file)) return null;
-            var values = System.Xml.Linq.XDocument.Load(file).Root.Elements("value");
-            foreach (var v in values)
-                if ((string)v.Attribute("name") == "LastVersion") return v.Value;
-            return null;
-        }
+        public bool SetupRunning(string file) =>
+            Directory.GetDirectories("/proc").Any(p =>
+            {
+                try { return File.ReadAllText(Path.Combine(p, "cmdline")).Replace('\\', '/').Contains(Path.Combine(DownloadDir, file)); }
+                catch (IOException) { return false; }
+            });
 
         public static void Set(string name, string value) => ClassDefine.SetNetIRegistry(name, value);
         public static string Get(string name) => ClassDefine.GetNetIRegistry(name);

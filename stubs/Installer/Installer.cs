@@ -3,10 +3,12 @@
 // $MONO_REGISTRY_PATH):
 //   Installer.exe install INSTALL_PATH SYSTEM_PATH LOG_PATH DOWNLOAD_FOLDER SERVER_IP
 // Served by the update server stand-in under a versioned name (NetISetup_v1.10.exe), it stands
-// for an update's setup program: run without arguments, it records the version in its own name
-// as the installed one (LastVersion, LastUpdateDate).
+// for an update's setup program: run without arguments, it waits until the program that started
+// it has ended (the setup program replaces that program's files), then records the version in
+// its own name as the installed one (LastVersion, LastUpdateDate).
 using System;
 using System.IO;
+using System.Threading;
 using Microsoft.Win32;
 
 namespace Installer
@@ -32,6 +34,9 @@ namespace Installer
                 return 2;
             }
             string version = name.Substring(at + 1);
+            // A process whose starter has ended is handed on to another parent (init is 1).
+            int starter = ParentId();
+            while (starter > 1 && ParentId() == starter) Thread.Sleep(100);
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey(NETI + @"\UpdateInfo"))
             {
                 key.SetValue("LastVersion", version);
@@ -39,6 +44,13 @@ namespace Installer
             }
             Console.WriteLine("installed version " + version);
             return 0;
+        }
+
+        /// <summary>This process's parent, the fourth field of /proc/self/stat (after the name in brackets).</summary>
+        static int ParentId()
+        {
+            string stat = File.ReadAllText("/proc/self/stat");
+            return int.Parse(stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1]);
         }
 
         static void Install(string installPath, string systemPath, string logPath, string downloadFolder, string serverIP)
